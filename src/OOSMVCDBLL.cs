@@ -56,7 +56,19 @@ namespace OOSMVCDB
         public bool InsertUser(string oos_userName, string pwd,string fullname,string customerid,string brandid)
         {
             bool result = false;
-            string strSql = string.Format(@" ");
+            string strSql = string.Format(@"insert into SystemUser(SystemUserId,OOS_username,OOS_password,FullName,CustomerId,BrandId)
+ values(@SystemUserId,@OOS_username,@OOS_password,@FullName,@CustomerId,@BrandId)");
+
+            SqlParameter[] parameters = 
+                {
+                    new SqlParameter(){ParameterName="@SystemUserId",Value=Guid.NewGuid()},
+                    new SqlParameter(){ParameterName="@OOS_username",Value=oos_userName},
+                    new SqlParameter(){ParameterName="@OOS_password",Value=pwd},
+                    new SqlParameter(){ParameterName="@FullName",Value=fullname},
+                    new SqlParameter(){ParameterName="@CustomerId",Value=customerid},
+                    new SqlParameter(){ParameterName="@BrandId",Value=brandid}
+                };
+            result = ExecuteNonQuery(strSql, parameters) == 1;
 
             return result ;
         }
