@@ -37,18 +37,26 @@ sealed class Database
     }
 
     /// <summary>
-    /// The rewrites from T-SQL to SQLite: no schema prefix, TOP (n) as LIMIT n, SCOPE_IDENTITY()
-    /// as last_insert_rowid(), a ';' between statements that a blank line parts, and parameter names
-    /// in one case, since T-SQL's are case-insensitive.
+    /// The rewrites from T-SQL to SQLite: no schema prefix, TOP (n) as LIMIT n, SCOPE_IDENTITY() as
+    /// last_insert_rowid(), @@ROWCOUNT as changes(), a ';' between statements that a blank line
+    /// parts, and parameter names in one case, since T-SQL's are case-insensitive. A bare name that
+    /// ends an ORDER BY binds, as in T-SQL, to the select list's column of that name, so it takes
+    /// that column's table prefix.
     /// </summary>
     static string Rewrite(string sql)
     {
         sql = Regex.Replace(sql, @"(?<=\S)(\s*\n\s*\n\s*)(?=(SELECT|INSERT|UPDATE|DELETE)\b)", ";$1", Ci);
         sql = Regex.Replace(sql, @"\[dbo\]\.|\bdbo\.", "", Ci);
         sql = Regex.Replace(sql, @"CONVERT\s*\(\s*BigInt\s*,\s*SCOPE_IDENTITY\s*\(\s*\)\s*\)", "last_insert_rowid()", Ci);
+        sql = Regex.Replace(sql, @"@@ROWCOUNT", "changes()", Ci);
         var top = Regex.Match(sql, @"^(\s*SELECT\s+)TOP\s*\(\s*(\d+)\s*\)", Ci);
         if (top.Success)
             sql = top.Groups[1].Value + sql.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
+        sql = Regex.Replace(sql, @"(\bORDER\s+BY\s+)(\w+)(\s*)$", m =>
+        {
+            var column = Regex.Match(sql, @"\b(\w+\.)" + m.Groups[2].Value + @"\s*(,|\bFROM\b)", Ci);
+            return column.Success ? m.Groups[1].Value + column.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value : m.Value;
+        }, Ci);
         return Regex.Replace(sql, @"'(?:[^']|'')*'|@\w+", m => m.Value[0] == '@' ? m.Value.ToLowerInvariant() : m.Value);
     }
 
