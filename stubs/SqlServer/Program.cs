@@ -242,7 +242,6 @@ sealed class TdsSession(TcpClient client, Database db)
                     case "int": Bytes(0x26, 4); break;
                     case "bigint": case "integer": Bytes(0x26, 8); break;
                     case "bit": Bytes(0x68, 1); break;
-                    case "real": case "float": Bytes(0x6D, 8); break;
                     case "datetime": Bytes(0x6F, 8); break;
                     case "uniqueidentifier": Bytes(0x24, 16); break;
                     default: Bytes(0xE7).UShort(8000).Bytes(Collation); break;
@@ -260,7 +259,7 @@ sealed class TdsSession(TcpClient client, Database db)
                 string type = types[i];
                 if (value is DBNull)
                 {
-                    if (type is "int" or "bigint" or "integer" or "bit" or "real" or "float" or "datetime" or "uniqueidentifier") Bytes(0);
+                    if (type is "int" or "bigint" or "integer" or "bit" or "datetime" or "uniqueidentifier") Bytes(0);
                     else UShort(0xFFFF);
                     continue;
                 }
@@ -269,7 +268,6 @@ sealed class TdsSession(TcpClient client, Database db)
                     case "int": Bytes(4).Int(Convert.ToInt32(value)); break;
                     case "bigint": case "integer": Bytes(8).Bytes(BitConverter.GetBytes(Convert.ToInt64(value))); break;
                     case "bit": Bytes(1, (byte)(Convert.ToInt64(value) != 0 ? 1 : 0)); break;
-                    case "real": case "float": Bytes(8).Bytes(BitConverter.GetBytes(Convert.ToDouble(value))); break;
                     case "datetime":
                         var time = DateTime.Parse((string)value, System.Globalization.CultureInfo.InvariantCulture);
                         int ticks = (int)(time.TimeOfDay.Ticks / (double)TimeSpan.TicksPerMillisecond * 0.3 + 0.5);
@@ -298,7 +296,7 @@ sealed class TdsSession(TcpClient client, Database db)
         public string BVarChar() => Encoding.Unicode.GetString(Take(Byte() * 2));
 
         /// <summary>
-        /// TYPE_INFO and value of nvarchar, int, bigint, bit, float, datetime and uniqueidentifier,
+        /// TYPE_INFO and value of nvarchar, int, bigint, bit, datetime and uniqueidentifier,
         /// as the value SQLite stores for it.
         /// </summary>
         public object TypedValue()
@@ -316,9 +314,8 @@ sealed class TdsSession(TcpClient client, Database db)
             if (value.Length == 0) return null;
             switch (type)
             {
-                case 0x26: return value.Length == 8 ? BitConverter.ToInt64(value) : value.Length == 4 ? BitConverter.ToInt32(value) : value.Length == 2 ? BitConverter.ToInt16(value) : value[0];
+                case 0x26: return value.Length == 8 ? BitConverter.ToInt64(value) : BitConverter.ToInt32(value);
                 case 0x68: return value[0] != 0 ? 1 : 0;
-                case 0x6D: return value.Length == 8 ? BitConverter.ToDouble(value) : BitConverter.ToSingle(value);
                 case 0x6F:
                     var time = SqlBaseDate.AddDays(BitConverter.ToInt32(value, 0)).AddMilliseconds((long)(BitConverter.ToUInt32(value, 4) / 0.3 + 0.5));
                     return Database.DateText(time);
