@@ -51,6 +51,10 @@ sealed class TdsSession(TcpClient client, Database db)
             }
         }
         catch (IOException) { }
+        catch (Exception ex)
+        {
+            Console.Error.WriteLine(ex);
+        }
         finally
         {
             if (_transaction != 0) lock (DatabaseLock) db.Run("ROLLBACK");
