@@ -25,6 +25,11 @@ namespace OOSMVCDB.Tests
             return Directory.Exists(path) ? Directory.GetFiles(path, "*" + user.BrandId + "-" + function + "-*").Length : 0;
         }
 
+        static int AllLogs(LoginAccount user)
+        {
+            return Logs(user, "AddNode") + Logs(user, "EditNode") + Logs(user, "EditNodeES") + Logs(user, "DeleteNode");
+        }
+
         static IEnumerable<int> Ids(IEnumerable<int> ids, int from)
         {
             return ids.Where(id => id >= from && id < from + 100);
@@ -48,7 +53,7 @@ namespace OOSMVCDB.Tests
         public void AdoBrandWritesBothTablesAndLogs()
         {
             var bll = new OOSMVCDBLL();
-            int logs = Logs(Ado, "AddNode") + Logs(Ado, "EditNode") + Logs(Ado, "EditNodeES") + Logs(Ado, "DeleteNode");
+            int logs = AllLogs(Ado);
             var node = Node(2001, 9100, 0, 1, "OnlineOrder");
             Assert.True(bll.AddNode(node, Ado));
             Assert.Equal("n2001", NodeCategoryExtClass.GetOnlineOrderCategoryInfoByOrders().Single(n => n.ID == 2001).EsCateName);
@@ -65,14 +70,14 @@ namespace OOSMVCDB.Tests
             Assert.True(bll.deleteBLL(2001, Ado));
             Assert.DoesNotContain(NodeCategoryClass.GetCategoryInfoALLByOrder(), n => n.ID == 2001);
             Assert.DoesNotContain(NodeCategoryExtClass.GetOnlineOrderCategoryInfoByOrders(), n => n.ID == 2001);
-            Assert.Equal(logs + 4, Logs(Ado, "AddNode") + Logs(Ado, "EditNode") + Logs(Ado, "EditNodeES") + Logs(Ado, "DeleteNode"));
+            Assert.Equal(logs + 4, AllLogs(Ado));
         }
 
         [Fact]
         public void OtherBrandWritesNodeCategoryAlone()
         {
             var bll = new OOSMVCDBLL();
-            int logs = Logs(Other, "AddNode") + Logs(Other, "EditNode") + Logs(Other, "EditNodeES") + Logs(Other, "DeleteNode");
+            int logs = AllLogs(Other);
             var node = Node(3001, 9200, 0, 1, "OnlineOrder");
             Assert.True(bll.AddNode(node, Other));
             Assert.DoesNotContain(NodeCategoryExtClass.GetOnlineOrderCategoryInfoByOrders(), n => n.ID == 3001);
@@ -82,7 +87,7 @@ namespace OOSMVCDB.Tests
             Assert.False(bll.UpdateNodeES(node, Other));
             Assert.True(bll.deleteBLL(3001, Other));
             Assert.DoesNotContain(NodeCategoryClass.GetCategoryInfoALLByOrder(), n => n.ID == 3001);
-            Assert.Equal(logs + 4, Logs(Other, "AddNode") + Logs(Other, "EditNode") + Logs(Other, "EditNodeES") + Logs(Other, "DeleteNode"));
+            Assert.Equal(logs + 4, AllLogs(Other));
         }
 
         [Fact]

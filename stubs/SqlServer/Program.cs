@@ -42,7 +42,7 @@ sealed class TdsSession(TcpClient client, Database db)
                 {
                     case PreLogin: WritePreLogin(reply); break;
                     case Login7: WriteLogin(reply); break;
-                    case Batch: Execute(reply, Encoding.Unicode.GetString(message, HeadersLength(message), message.Length - HeadersLength(message)), []); break;
+                    case Batch: Execute(reply, Encoding.Unicode.GetString(message.AsSpan(HeadersLength(message))), []); break;
                     case Rpc: ExecuteRpc(reply, message); break;
                     case TransactionManager: Transaction(reply, message); break;
                     default: reply.Done(0, 0, 0); break;
