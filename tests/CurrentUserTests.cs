@@ -50,7 +50,7 @@ namespace OOSMVCDB.Tests
 
             var named = Tbl_CurrentUserClass.GetCurrentUser(tag).Rows.Cast<DataRow>().Select(r => (string)r["UserName"]);
             Assert.Equal(new[] { tag + "z", tag + "y", tag + "x" }, named);
-            var all = Tbl_CurrentUserClass.GetCurrentUser("").Rows.Cast<DataRow>().Select(r => (string)r["UserName"]);
+            var all = Tbl_CurrentUserClass.GetCurrentUser("").Rows.Cast<DataRow>().Select(r => r["UserName"] as string);
             Assert.Contains(tag + "x", all);
         }
     }
