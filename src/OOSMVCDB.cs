@@ -48,9 +48,13 @@ namespace OOSMVCDB
 
             OOSDataCore.SQLDBHelper _SQLDBHelper = new OOSDataCore.SQLDBHelper(OOSMVCDBConnString.ConnectionString);
             string _msg = "";
-            // The helper's message is put in _msg and then dropped, so a caller cannot tell a
-            // failed query from an empty result here.
+            // A failed query throws with the helper's message, as the SqlParameter[] overload
+            // does, so a caller can tell it from an empty result.
             _deDT = _SQLDBHelper.SqlDataQuery(_sql, out _msg);
+            if (!String.IsNullOrEmpty(_msg))
+            {
+                throw new Exception(_msg);
+            }
 
             return _deDT;
         }

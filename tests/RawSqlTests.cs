@@ -30,11 +30,11 @@ namespace OOSMVCDB.Tests
         }
 
         [Fact]
-        public void BadStatementGivesAnEmptyTable()
+        public void BadStatementThrowsInEveryForm()
         {
-            DataTable dt = new OOSMVCDBClass().GetDBDataBySQL("select * from NoSuchTable");
-            Assert.Empty(dt.Rows);
-            Assert.Empty(dt.Columns);
+            var db = new OOSMVCDBClass();
+            Assert.Contains("NoSuchTable", Assert.ThrowsAny<Exception>(() => db.GetDBDataBySQL("select * from NoSuchTable")).Message);
+            Assert.ThrowsAny<Exception>(() => db.GetDBDataBySQL("select * from NoSuchTable", new SqlParameter[0]));
         }
     }
 }
