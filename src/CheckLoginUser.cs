@@ -80,7 +80,6 @@ namespace OOSMVCDB {
             log.WriteLine(" userfullname : [" + userfullname + "]");
 
             string _BussinessUnitName = "";
-            bool _bRedirectEnable = true;
 
             try
             {
@@ -407,11 +406,11 @@ namespace OOSMVCDB {
             string apname)
         {
 
-            Tbl_CurrentUser cur = Tbl_CurrentUserClass.GetUserByID(long.Parse(ID)); ;
+            Tbl_CurrentUser cur = Tbl_CurrentUserClass.GetUserByID(long.Parse(ID));
             cur.RefreshTime = System.DateTime.Now;
             cur.APName = apname;//项目名称
 
-            Tbl_CurrentUserClass.UpdateCurrentUserData(cur); ;
+            Tbl_CurrentUserClass.UpdateCurrentUserData(cur);
 
         }
 

@@ -86,7 +86,6 @@ namespace OOSMVCDB
             DataTable _deDT = new DataTable();
 
             OOSDataCore.SQLDBHelper _SQLDBHelper = new OOSDataCore.SQLDBHelper(OOSMVCDBConnString.ConnectionString);
-            string _msg = "";
             _deDT = _SQLDBHelper.SqlDataQuery(_sql, spara);
 
             return _deDT;

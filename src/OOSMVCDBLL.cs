@@ -196,7 +196,6 @@ Order by RoleGroupId ");
             // The log lines are buffered here and written to a file once, in finally, whatever the
             // outcome.
             StringWriter sw = new StringWriter();
-            string e = "";
             string FuncName = "EditNode";
             sw.WriteLine("品牌ID:" + User.BrandId);
             try
@@ -278,7 +277,6 @@ Order by RoleGroupId ");
             }
             catch (Exception ex)
             {
-                e = ex.Message;
                 sw.WriteLine("更新失败.");
                 sw.WriteLine("操作人:" + User.Username);
                 sw.WriteLine("操作时间:" + DateTime.Now);
@@ -313,7 +311,6 @@ Order by RoleGroupId ");
         {
 
             StringWriter sw = new StringWriter();
-            string e = "";
             string FuncName = "EditNodeES";
             sw.WriteLine("品牌ID:" + User.BrandId);
             try
@@ -344,7 +341,6 @@ Order by RoleGroupId ");
             }
             catch (Exception ex)
             {
-                e = ex.Message;
                 sw.WriteLine("更新失败.");
                 sw.WriteLine("操作人:" + User.Username);
                 sw.WriteLine("操作时间:" + DateTime.Now);
@@ -374,7 +370,6 @@ Order by RoleGroupId ");
             StringWriter sw = new StringWriter();
 
 
-            string e = "";
             string FuncName = "AddNode";
             sw.WriteLine("品牌ID:" + User.BrandId);
             try
@@ -458,7 +453,6 @@ Order by RoleGroupId ");
             }
             catch (Exception ex)
             {
-                e = ex.Message;
                 sw.WriteLine("新增失败.");
                 sw.WriteLine("操作人:" + User.Username);
                 sw.WriteLine("操作时间:" + DateTime.Now);
@@ -489,7 +483,6 @@ Order by RoleGroupId ");
         {
             StringWriter sw = new StringWriter();
 
-            string e = "";
             string FuncName = "DeleteNode";
             sw.WriteLine("品牌ID:" + User.BrandId);
             try
@@ -554,7 +547,6 @@ Order by RoleGroupId ");
             }
             catch (Exception ex)
             {
-                e = ex.Message;
                 sw.WriteLine("删除失败.");
                 sw.WriteLine("操作人:" + User.Username);
                 sw.WriteLine("操作时间:" + DateTime.Now);
