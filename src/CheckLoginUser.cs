@@ -26,9 +26,7 @@ namespace OOSMVCDB {
         public readonly static string Action_SYSReject_Session = "SYSRejectSession";
 
         /// <summary>
-        /// Column names read from the DataTable that GetCurrentUserByUserId returns. Two reads use
-        /// the literal "SessionID" in place of DataField_SessionID, so renaming the column means
-        /// changing both spellings.
+        /// Column names read from the DataTable that GetCurrentUserByUserId returns.
         /// </summary>
         public readonly static string DataField_ID = "ID";
         public readonly static string DataField_IP = "IP";
@@ -174,7 +172,7 @@ namespace OOSMVCDB {
                         }
 
                         string _old_ip = dt.Rows[0][CheckLoginUser.DataField_IP].ToString();
-                        string _old_sessionid = dt.Rows[0]["SessionID"].ToString();
+                        string _old_sessionid = dt.Rows[0][CheckLoginUser.DataField_SessionID].ToString();
                         log.WriteLine(" Double Login");
                         string _tmp_action = string.Empty;
                         string _tmp_functionName = string.Empty;
@@ -208,7 +206,7 @@ namespace OOSMVCDB {
                         else if (_old_sessionid != sessionid)
                         {
                             //如果允许相同ip,不同sessionid下一个用户重新登录,则将更新登录日志
-                            log.WriteLine(" Diff session update " + dt.Rows[0]["SessionID"].ToString());
+                            log.WriteLine(" Diff session update " + dt.Rows[0][CheckLoginUser.DataField_SessionID].ToString());
 
                             _tmp_action = CheckLoginUser.Action_SYSReject_Session;
                             _tmp_functionName = dt.Rows[0][CheckLoginUser.DataField_FunctionName].ToString();
@@ -254,7 +252,7 @@ namespace OOSMVCDB {
                     System.Data.DataTable dt = Tbl_CurrentUserClass.GetCurrentUserByUserId(userid);
 
                     string _old_ip = dt.Rows[0][CheckLoginUser.DataField_IP].ToString();
-                    string _old_sessionid = dt.Rows[0]["SessionID"].ToString();
+                    string _old_sessionid = dt.Rows[0][CheckLoginUser.DataField_SessionID].ToString();
                     string _tmp_action = string.Empty;
                     string _tmp_functionName = string.Empty;
                     string _tmp_reIP = string.Empty;
@@ -283,7 +281,7 @@ namespace OOSMVCDB {
                     //若已登录则禁止他处登录, 使客户端session失效
                     else if (_old_sessionid != sessionid)
                     {
-                        log.WriteLine(" Diff session delete " + dt.Rows[0]["SessionID"].ToString());
+                        log.WriteLine(" Diff session delete " + dt.Rows[0][CheckLoginUser.DataField_SessionID].ToString());
 
                         _tmp_action = CheckLoginUser.Action_SYSReject_Session;
                         _tmp_functionName = dt.Rows[0][CheckLoginUser.DataField_FunctionName].ToString();
