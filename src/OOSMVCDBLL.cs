@@ -78,7 +78,7 @@ namespace OOSMVCDB
         /// </summary>
         public int GetSystemUserCount(string oos_username)
         {
-            int id = 0;
+            int count = 0;
             // This is a LIKE with wildcards on both sides, so "ab" also counts "xabc". A null or
             // empty name becomes "%%" and counts every account.
             string strSql = string.Format(@" select SystemUserId from SystemUser  where oos_username like @oos_username  ");
@@ -89,9 +89,9 @@ namespace OOSMVCDB
                 new SqlParameter() { ParameterName = "@OOS_username", Value = "%"+oos_username+"%" })
                     ;
             // Only the row count is used. Every matching id is fetched just to be counted.
-            id = GetDBDataBySQL(strSql, parameters.ToArray()).Rows.Count;
+            count = GetDBDataBySQL(strSql, parameters.ToArray()).Rows.Count;
 
-            return id;
+            return count;
         }
 
         /// <summary>
@@ -257,8 +257,8 @@ Order by RoleGroupId ");
                             NodeParameter("@ID", n.ID)
                         };
                     sw.WriteLine("执行sql语句:" + sql);
-                    int relut = this.ExecuteNonQuery(sql, nodeParameters);
-                    if (relut > 0)
+                    int result = this.ExecuteNonQuery(sql, nodeParameters);
+                    if (result > 0)
                     {
                         sw.WriteLine("更新成功.");
                         sw.WriteLine("操作人:" + User.Username);
@@ -323,8 +323,8 @@ Order by RoleGroupId ");
                         NodeParameter("@EsCateName", n.EsCateName), NodeParameter("@ID", n.ID)
                     };
                 sw.WriteLine("执行sql语句:" + sql);
-                int relut = this.ExecuteNonQuery(sql, esParameters);
-                if (relut > 0)
+                int result = this.ExecuteNonQuery(sql, esParameters);
+                if (result > 0)
                 {
                     sw.WriteLine("更新成功.");
                     sw.WriteLine("操作人:" + User.Username);
@@ -433,8 +433,8 @@ Order by RoleGroupId ");
                             NodeParameter("@Note1", n.Note1)
                         };
                     sw.WriteLine("执行sql语句:" + sql);
-                    int relut = this.ExecuteNonQuery(sql, nodeParameters);
-                    if (relut > 0)
+                    int result = this.ExecuteNonQuery(sql, nodeParameters);
+                    if (result > 0)
                     {
                         sw.WriteLine("新增成功.");
                         sw.WriteLine("操作人:" + User.Username);
@@ -526,9 +526,9 @@ Order by RoleGroupId ");
                     List<SqlParameter> sl = new List<SqlParameter>();
                     sl.Add(new SqlParameter() { ParameterName = "@ID", Value = ID });
                     sw.WriteLine("执行sql语句:" + strNodeCategory );
-                    int relut = this.ExecuteNonQuery(strNodeCategory,sl.ToArray());
+                    int result = this.ExecuteNonQuery(strNodeCategory,sl.ToArray());
 
-                    if (relut > 0)
+                    if (result > 0)
                     {
                         sw.WriteLine("删除成功.");
                         sw.WriteLine("操作人:" + User.Username);

@@ -81,12 +81,12 @@ namespace OOSMVCDB
 @"select * from tbl_currentuser where userid=@UserID");
 
             OOSMVCDBClass db = new OOSMVCDBClass();
-            var ds = db.GetDBDataBySQL(strSql, new SqlParameter[] { new SqlParameter("@UserID", Userid ?? string.Empty) });
-            if (ds.Rows.Count < 0)
+            var dt = db.GetDBDataBySQL(strSql, new SqlParameter[] { new SqlParameter("@UserID", Userid ?? string.Empty) });
+            if (dt.Rows.Count < 0)
             {
                 throw new Exception("sql Erro");
             }
-            return ds;
+            return dt;
         }
 
         /// <summary>
@@ -99,13 +99,13 @@ namespace OOSMVCDB
 @"select * from tbl_currentuser where SessionID=@SessionID");
 
             OOSMVCDBClass db = new OOSMVCDBClass();
-            var ds = db.GetDBDataBySQL(strSql, new SqlParameter[] { new SqlParameter("@SessionID", _SessionId ?? string.Empty) });
-            if (ds.Rows.Count < 0)
+            var dt = db.GetDBDataBySQL(strSql, new SqlParameter[] { new SqlParameter("@SessionID", _SessionId ?? string.Empty) });
+            if (dt.Rows.Count < 0)
             {
                 throw new Exception("sql Erro");
             }
 
-            return ds;
+            return dt;
         }
 
         /// <summary>
@@ -118,12 +118,12 @@ namespace OOSMVCDB
 @"select * from tbl_currentuser where UserName = @UserName");
 
             OOSMVCDBClass db = new OOSMVCDBClass();
-            var ds = db.GetDBDataBySQL(strSql, new SqlParameter[] { new SqlParameter("@UserName", _UserName ?? string.Empty) });
-            if (ds.Rows.Count < 0)
+            var dt = db.GetDBDataBySQL(strSql, new SqlParameter[] { new SqlParameter("@UserName", _UserName ?? string.Empty) });
+            if (dt.Rows.Count < 0)
             {
                 throw new Exception("sql Erro");
             }
-            return ds;
+            return dt;
         }
 
         /// <summary>
@@ -135,8 +135,8 @@ namespace OOSMVCDB
         {
             using (var db = new OOSMVCDBDataDataContext(OOSMVCDBConnString.ConnectionString))
             {
-                var IQ_Tbl_userlog = db.Tbl_CurrentUser.Where(to => to.ID.Equals(_id));
-                return IQ_Tbl_userlog.Single();
+                var query = db.Tbl_CurrentUser.Where(to => to.ID.Equals(_id));
+                return query.Single();
             }
         }
 
@@ -172,12 +172,12 @@ namespace OOSMVCDB
             OOSMVCDBClass db = new OOSMVCDBClass();
             // The parameter is always supplied, even when the WHERE clause is left out because the
             // name is empty. An unused parameter does no harm.
-            var ds = db.GetDBDataBySQL(strSql.ToString(), new SqlParameter[] { new SqlParameter("@UserName", "%" + _username + "%") });
-            if (ds.Rows.Count < 0)
+            var dt = db.GetDBDataBySQL(strSql.ToString(), new SqlParameter[] { new SqlParameter("@UserName", "%" + _username + "%") });
+            if (dt.Rows.Count < 0)
             {
                 throw new Exception("sql Erro");
             }
-            return ds;
+            return dt;
         }
 
         /// <summary>
