@@ -44,13 +44,11 @@ namespace OOSMVCDB
         public DataTable GetDBDataBySQL(string _sql)
         {
              
-            DataTable _deDT = new DataTable();
-
             OOSDataCore.SQLDBHelper _SQLDBHelper = new OOSDataCore.SQLDBHelper(OOSMVCDBConnString.ConnectionString);
             string _msg = "";
             // A failed query throws with the helper's message, as the SqlParameter[] overload
             // does, so a caller can tell it from an empty result.
-            _deDT = _SQLDBHelper.SqlDataQuery(_sql, out _msg);
+            DataTable _deDT = _SQLDBHelper.SqlDataQuery(_sql, out _msg);
             if (!String.IsNullOrEmpty(_msg))
             {
                 throw new Exception(_msg);
@@ -83,12 +81,9 @@ namespace OOSMVCDB
         public DataTable GetDBDataBySQL(string _sql, SqlParameter[] spara)
         {
 
-            DataTable _deDT = new DataTable();
-
             OOSDataCore.SQLDBHelper _SQLDBHelper = new OOSDataCore.SQLDBHelper(OOSMVCDBConnString.ConnectionString);
-            _deDT = _SQLDBHelper.SqlDataQuery(_sql, spara);
 
-            return _deDT;
+            return _SQLDBHelper.SqlDataQuery(_sql, spara);
         }
 
         public int UpdateDBBySQL(string _sql, List<SqlParameter> spara)

@@ -55,7 +55,6 @@ namespace OOSMVCDB
         /// <returns>插入操作是否成功</returns>
         public bool InsertUser(string oos_userName, string pwd,string fullname,string customerid,string brandid)
         {
-            bool result = false;
             string strSql = string.Format(@"insert into SystemUser(SystemUserId,OOS_username,OOS_password,FullName,CustomerId,BrandId)
  values(@SystemUserId,@OOS_username,@OOS_password,@FullName,@CustomerId,@BrandId)");
 
@@ -68,9 +67,7 @@ namespace OOSMVCDB
                     new SqlParameter(){ParameterName="@CustomerId",Value=customerid},
                     new SqlParameter(){ParameterName="@BrandId",Value=brandid}
                 };
-            result = ExecuteNonQuery(strSql, parameters) == 1;
-
-            return result ;
+            return ExecuteNonQuery(strSql, parameters) == 1;
         }
 
         /// <summary>
@@ -78,7 +75,6 @@ namespace OOSMVCDB
         /// </summary>
         public int GetSystemUserCount(string oos_username)
         {
-            int count = 0;
             // This is a LIKE with wildcards on both sides, so "ab" also counts "xabc". A null or
             // empty name becomes "%%" and counts every account.
             string strSql = string.Format(@" select SystemUserId from SystemUser  where oos_username like @oos_username  ");
@@ -89,9 +85,7 @@ namespace OOSMVCDB
                 new SqlParameter() { ParameterName = "@OOS_username", Value = "%"+oos_username+"%" })
                     ;
             // Only the row count is used. Every matching id is fetched just to be counted.
-            count = GetDBDataBySQL(strSql, parameters.ToArray()).Rows.Count;
-
-            return count;
+            return GetDBDataBySQL(strSql, parameters.ToArray()).Rows.Count;
         }
 
         /// <summary>
@@ -101,9 +95,6 @@ namespace OOSMVCDB
         /// <returns>用户可选角色列表</returns>
         public DataTable GetUserRoleInfo(string SystemUserid)
         {
-            DataTable dt = new DataTable();
-
-
             // This gives one row per role the user holds. A user with no roles gives an empty
             // table, and every IsRole below then becomes 0.
             string strSql = string.Format(@"
@@ -118,7 +109,7 @@ from RoleBase rb inner join
                 {
                     new SqlParameter(){ParameterName="@SystemUserId",Value=SystemUserid}
                 };
-            dt = GetDBDataBySQL(strSql, parameters);
+            DataTable dt = GetDBDataBySQL(strSql, parameters);
             // This collects the distinct RoleIds held, compared as strings against the full role
             // list below.
             List<string> RoleID = new List<string>();
@@ -163,7 +154,6 @@ from RoleBase rb inner join
         /// <returns>角色列表<RoleGroupName,(RoleName,RoleId)></returns>
         protected DataTable GetAllRole()
         {
-            DataTable dt = new DataTable();
             // The left join keeps role groups that have no roles. Ordering by group keeps each
             // group's roles together.
             string strSql = string.Format(@"
@@ -171,8 +161,7 @@ select rg.Name as RoleGroupName ,rb.Name as RoleName ,rb.RoleId,rg.RoleGroupId
 from RoleGroup rg left join 
 RoleBase rb on rg.RoleGroupId=rb.RoleGroupId
 Order by RoleGroupId ");
-            dt = GetDBDataBySQL(strSql);
-            return dt;
+            return GetDBDataBySQL(strSql);
         }
 
         /// <summary>
