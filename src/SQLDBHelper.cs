@@ -26,7 +26,7 @@ namespace OOSDataCore
             msg = "";
             try
             {
-                return SqlDataQuery(sql, (SqlParameter[])null);
+                return SqlDataQuery(sql, null);
             }
             catch (Exception ex)
             {
